@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class DestroyByBoundary : MonoBehaviour {
+
+	private GameController gameController;
+
+	// Use this for initialization
+	void Start () {
+		GameObject gameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
+		if (gameControllerObject != null)
+		{
+			gameController = gameControllerObject.GetComponent <GameController>();
+		}
+		if (gameController == null)
+		{
+			Debug.Log ("Cannot find 'GameController' script");
+		}
+	}
+	
+	void OnTriggerEnter (Collider other)
+	{
+		if (other.tag == "Books")
+		{
+			gameController.CalculateRate();
+			if (!gameController.IsLevelCompletePossible()) {
+				gameController.ShowGameOver();
+			}
+		}
+		
+		Destroy (other.gameObject);
+	}
+	
+}
