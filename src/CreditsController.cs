@@ -29,7 +29,7 @@ public class CreditsController : MonoBehaviour {
 		}
 			
 		if (GUI.Button (new Rect(100,100,80,40), "Main Menu")) {
-			Application.LoadLevel(1);
+			Application.LoadLevel(0);
 		}
 	}
 }
