@@ -50,10 +50,7 @@ namespace UnityEngine {
 
 		public static void Frame() {
 			Time.time += step;
-			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (Component c in Object.FindObjectsOfType(typeof(MonoBehaviour))) {
-				scripts.Add((MonoBehaviour)c);
-			}
+			MonoBehaviour[] scripts = (MonoBehaviour[])Object.FindObjectsOfType(typeof(MonoBehaviour));
 			foreach (MonoBehaviour m in scripts) {
 				if (started.Add(m)) {
 					Call(m, "Start");
@@ -107,8 +104,9 @@ namespace UnityEngine {
 				if (body != null) {
 					body.position = body.position + body.velocity * step;
 				}
-				if (go.GetComponent<Collider>() != null) {
-					colliders.Add(go.GetComponent<Collider>());
+				Collider collider = go.GetComponent<Collider>();
+				if (collider != null) {
+					colliders.Add(collider);
 				}
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();

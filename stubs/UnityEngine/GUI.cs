@@ -63,8 +63,7 @@ namespace UnityEngine {
 		}
 
 		public static bool Button(string text, params GUILayoutOption[] options) {
-			Engine.Draw("Button", text);
-			return Engine.Clicked(text);
+			return GUI.Button(new Rect(), text);
 		}
 
 		public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption(); }
