@@ -16,11 +16,12 @@ public static class Program {
 		while (!Engine.quit && (line = Console.ReadLine()) != null && line != "quit") {
 			string[] words = line.Trim().Split(' ', 2);
 			string arg = words.Length > 1 ? words[1] : "";
+			int mark = arg.LastIndexOf(" #");
+			int number = 1;
 			KeyCode key;
 			float seconds;
-			if (words[0] == "click" && arg != "") {
-				int mark = arg.LastIndexOf(" #");
-				Engine.clickNumber = mark > 0 ? int.Parse(arg.Substring(mark + 2)) : 1;
+			if (words[0] == "click" && arg != "" && (mark < 0 || int.TryParse(arg.Substring(mark + 2), out number))) {
+				Engine.clickNumber = number;
 				Engine.click = mark > 0 ? arg.Substring(0, mark) : arg;
 				Step();
 			} else if (words[0] == "fire") {

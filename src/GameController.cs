@@ -133,6 +133,7 @@ public class GameController : MonoBehaviour {
 		
 		if (level == 11) {
 			restart = true;
+			UpdateFinishedText();
 		}
 		
 		if (restart) {

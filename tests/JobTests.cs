@@ -68,7 +68,9 @@ public class JobTests {
 	[Fact]
 	public void OptionsAreAppliedSavedReappliedAndReset() {
 		Open(2);
+		GUI.changed = true;	// as Unity sets it when a button is pressed
 		Click("Grass");
+		GUI.changed = false;
 		Click("Red");
 		Click("Blue", 2);
 		for (int opening = 0; opening < 2; opening++) {
@@ -175,7 +177,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void EachLevelGivesMoreShotsAHigherQuotaAndAFasterTrash() {
+	public void EachLevelGivesMoreShotsAHigherQuotaAndAFasterTrashAndTheEleventhEndsTheGame() {
 		Open(1);
 		GameController game = Find<GameController>();
 		int[] shots = { 6, 7, 9 };
@@ -186,5 +188,23 @@ public class JobTests {
 			Assert.Equal(quota[i], game.ToAchieve);
 			Assert.Equal(4 + i, game.trash.GetComponent<TargetMover>().speed);
 		}
+		game.AddShoot();
+		game.AddShoot();
+		game.AddSuccess();
+		for (int i = 3; i < 10; i++) {
+			game.NextLevel();
+		}
+		Engine.Frame();
+		Assert.Equal("You have completed 11 levels with a game accuracy of 50%", game.finishedText.text);
+	}
+
+	[Fact]
+	public void TheStartPrintsTheCommandsForAClickWithABadNumber() {
+		Console.SetIn(new StringReader("click Red #x\nclick Options\n"));
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Program.Main();
+		Assert.Contains("commands: click", output.ToString());
+		Assert.Equal(2, Application.loadedLevel);
 	}
 }

@@ -14,7 +14,7 @@ namespace UnityEngine {
 	}
 
 	public static class GUI {
-		// A plain field that nothing sets.
+		// A plain field that the stand-in never sets.
 		public static bool changed;
 
 		public static void Box(Rect position, string text) {

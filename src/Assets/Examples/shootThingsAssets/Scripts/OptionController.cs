@@ -53,6 +53,7 @@ public class OptionController : MonoBehaviour {
 				}
 			}
 		}
+		selectionGridIntMat = indMat;
 		
 		//Load Previous TargetColor
 		if(PlayerPrefs.HasKey("TargetColor")){
