@@ -20,7 +20,7 @@ public static class Program {
 			int number = 1;
 			KeyCode key;
 			float seconds;
-			if (words[0] == "click" && arg != "" && (mark < 0 || int.TryParse(arg.Substring(mark + 2), out number))) {
+			if (words[0] == "click" && arg != "" && (mark <= 0 || int.TryParse(arg.Substring(mark + 2), out number))) {
 				Engine.clickNumber = number;
 				Engine.click = mark > 0 ? arg.Substring(0, mark) : arg;
 				Step();
