@@ -118,7 +118,7 @@ namespace MakeItFullEngine {
 		}
 		
 		public static int HasHiScore(int level, int accuracy) {
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < LeaderboardLength; i++) {
 				if (PlayerPrefs.HasKey("MIFHiScore" + i + "_Level")
 					&& PlayerPrefs.HasKey("MIFHiScore" + i + "_Accuracy")
 				) {
