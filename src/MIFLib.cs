@@ -16,11 +16,11 @@ namespace MakeItFullEngine {
 			Rect[] tmpGUIRect = new Rect[nb];
 			float screenCX = (float)Screen.width/2;
 			float virtualBoxWidth = (float) boxWidth/(float)nb;
-			float hVirtualBoxWidth = (float) virtualBoxWidth/2;
-			float startBoxAt = (float) (screenCX - ((float)boxWidth/2));
+			float hVirtualBoxWidth = virtualBoxWidth/2;
+			float startBoxAt = screenCX - ((float)boxWidth/2);
 
 			for (int i = 0; i < nb; i++) {
-				float btnAt = (float) (startBoxAt + ((virtualBoxWidth*i) + hVirtualBoxWidth) - ((float)btnWidth/2));				
+				float btnAt = startBoxAt + ((virtualBoxWidth*i) + hVirtualBoxWidth) - ((float)btnWidth/2);				
 				tmpGUIRect[i] = new Rect(btnAt,yPos,btnWidth,btnHeight);
 			}
 			return tmpGUIRect;
